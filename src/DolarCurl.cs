@@ -12,7 +12,7 @@ namespace Canducci.QuoteDolar
         /// with a JSON reply.
         /// </summary>
         private string URL =
-            BASEURL +
+            (Environment.GetEnvironmentVariable("QUOTEDOLAR_BASEURL") ?? BASEURL) +
             "?q=select%20*%20from%20yahoo.finance.xchange%20where%20pair%20in%20(%22USDBRL%22%2C%22EURBRL%22%2C%22CNYBRL%22)&format=json&env=store%3A%2F%2Fdatatables.org%2Falltableswithkeys&callback=&lang=pt-BR";
         
         /// <summary>
