@@ -20,7 +20,7 @@ namespace Canducci.QuoteDolar
             // the public property.
             var pr = r.GetType().GetProperty("RatesInfo", BindingFlags.Instance | BindingFlags.Public | BindingFlags.SetProperty);
             if (pr != null)
-                pr.SetValue(r, s.SelectToken("query.results.rate").ToObject<List<RatesInfo>>());
+                pr.SetValue(r, s.SelectToken("query.results.rate")?.ToObject<List<RatesInfo>>());
             return r;
         }
 

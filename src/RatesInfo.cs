@@ -45,8 +45,7 @@ namespace Canducci.QuoteDolar
                 timeofstring = value;
                 // Setting the raw text also sets Time, so the two always agree.
                 Time =
-                    TimeSpan.ParseExact
-                    (timeofstring.Replace("am", "").Replace("pm", ""), "g", CultureInfo.CurrentCulture);
+                    DateTime.ParseExact(timeofstring, "h:mmtt", CultureInfo.InvariantCulture).TimeOfDay;
             }
         }
         /// <summary>
