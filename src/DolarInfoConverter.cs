@@ -12,16 +12,16 @@ namespace Canducci.QuoteDolar
 
         public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
         {
-            var s = JObject.Load(reader);
+            var reply = JObject.Load(reader);
 
             // Throws if the reply has no "query" object, since SelectToken then returns null.
-            var r = s.SelectToken("query").ToObject<DolarInfo>();
+            var info = reply.SelectToken("query").ToObject<DolarInfo>();
             // Reflection is used because the setter is private; BindingFlags.Public still finds
             // the public property.
-            var pr = r.GetType().GetProperty("RatesInfo", BindingFlags.Instance | BindingFlags.Public | BindingFlags.SetProperty);
-            if (pr != null)
-                pr.SetValue(r, s.SelectToken("query.results.rate")?.ToObject<List<RatesInfo>>());
-            return r;
+            var property = info.GetType().GetProperty("RatesInfo", BindingFlags.Instance | BindingFlags.Public | BindingFlags.SetProperty);
+            if (property != null)
+                property.SetValue(info, reply.SelectToken("query.results.rate")?.ToObject<List<RatesInfo>>());
+            return info;
         }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
